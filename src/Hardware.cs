@@ -51,6 +51,15 @@ namespace Agilent.SignalStudio.Toolkit
             get { return new SignalGenerator(_cayenne.App_SG_array[0]); }
         }
 
+        /// <summary>
+        /// Returns the arb waveform generator object used for low level
+        /// arb waveform generator control.
+        /// </summary>
+        public ArbWaveformGenerator ArbWaveformGenerator
+        {
+            get { return new AgilentSgInternalArb(_cayenne); }
+        }
+
         #endregion Properties
 
         #region Methods

@@ -5,7 +5,6 @@ namespace Agilent.SignalStudio.Toolkit
    using Agilent.SignalStudio.Toolkit.Engine;
    using Agilent.BasebandStudio.HwSystem;
    using Agilent.SignalStudio.HwSystem;
-   using Agilent.BasebandStudio.Framework;
    using System.Runtime.InteropServices;
 
    /// <summary>
@@ -166,13 +165,11 @@ namespace Agilent.SignalStudio.Toolkit
          }
          else if (system.IQInputs == IqInputs.External)
          {
-            // The external and wideband systems are built from the name alone; the addresses in
-            // SystemInfo are not passed to them here.
-            hwSystem = new SourceExtArb_HwSystem(name);
+            hwSystem = new SourceExtArb_HwSystem(name, system.SignalGeneratorAddress, system.ArbGeneratorAddress);
          }
          else
          {
-            hwSystem = new SourceWBArb_HwSystem(name);
+            hwSystem = new SourceWBArb_HwSystem(name, system.SignalGeneratorAddress, system.ArbGeneratorAddress);
          }
          return hwSystem;
       }

@@ -1,7 +1,6 @@
 using System;
 using Agilent.SignalStudio.Toolkit.Engine;
 
-using Agilent.BasebandStudio.Framework.Messaging;
 
 using System.Runtime.InteropServices;
 

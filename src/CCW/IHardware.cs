@@ -25,6 +25,15 @@ namespace Agilent.SignalStudio.Toolkit.CCW
         }
 
         /// <summary>
+        /// Gets the arb waveform generator interface.
+        /// </summary>
+        [System.Runtime.InteropServices.DispId(1627521024)]
+        ArbWaveformGenerator ArbWaveformGenerator
+        {
+            get;
+        }
+
+        /// <summary>
         ///  This method instructs the driver to perform the supported self-test for the currently configured instrument.
         /// </summary>
         [System.Runtime.InteropServices.DispId(1627521026)]
