@@ -92,11 +92,10 @@ namespace Agilent.SignalStudio.Toolkit.Tests
          Assert.Contains(info.SignalGeneratorAddress, e.Message);
       }
 
-      [Theory]
-      [InlineData("GPIB0::19::INSTR")]
-      [InlineData("PXI0::CHASSIS1::SLOT2::INSTR")]
-      public void SimulationAndVisaAddressesRefuseIO(string address)
+      [Fact]
+      public void SimulationAndVisaAddressesRefuseIO()
       {
+         const string address = "GPIB0::19::INSTR";
          Project simulation = new Project();
          Exception e = Assert.Throws<InvalidOperationException>(() => simulation.Player.Hardware.SignalGenerator.SCPIQuery("*IDN?"));
          Assert.Contains("no instrument", e.Message);

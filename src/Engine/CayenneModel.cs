@@ -237,8 +237,6 @@ namespace Agilent.SignalStudio.Toolkit.Engine
          foreach (string line in File.ReadAllLines(path))
          {
             string[] fields = line.Split('\t');
-            if (fields.Length < 4)
-               continue;
             string source = fields[2].Length > 0 ? fields[2] : null;
             string arb = fields[3].Length > 0 ? fields[3] : null;
             if (fields[0] == "Internal")

@@ -9,7 +9,7 @@ namespace Agilent.SignalStudio.Toolkit.Engine
    /// <summary>
    /// A SCPI connection to the signal generator over a raw TCP socket. The address is a VISA
    /// resource string (TCPIP0::host::port::SOCKET or TCPIP0::host[::inst0]::INSTR); the socket is
-   /// opened on the first Write or Query and stays open until Close or Dispose.
+   /// opened on the first Write or Query and stays open until Dispose.
    /// </summary>
    internal sealed class InstrumentConnection : IDisposable
    {
@@ -50,18 +50,18 @@ namespace Agilent.SignalStudio.Toolkit.Engine
          if (_client != null) return;
          string host;
          int port;
-         Match match = SocketAddress.Match(_address ?? "");
+         Match match = SocketAddress.Match(_address);
          if (match.Success)
          {
             host = match.Groups[1].Value;
             port = int.Parse(match.Groups[2].Value);
          }
-         else if ((match = InstrAddress.Match(_address ?? "")).Success)
+         else if ((match = InstrAddress.Match(_address)).Success)
          {
             host = match.Groups[1].Value;
             port = DefaultPort;
          }
-         else if (_address != null && (_address.StartsWith("GPIB", StringComparison.OrdinalIgnoreCase) || _address.StartsWith("PXI", StringComparison.OrdinalIgnoreCase)))
+         else if (_address.StartsWith("GPIB", StringComparison.OrdinalIgnoreCase) || _address.StartsWith("PXI", StringComparison.OrdinalIgnoreCase))
             throw new NotSupportedException("No VISA library is available for " + _address);
          else
             throw new ArgumentException("Not a supported instrument address: " + _address);
@@ -84,21 +84,13 @@ namespace Agilent.SignalStudio.Toolkit.Engine
       /// <summary>
       /// Closes the socket; the next Write or Query opens it again.
       /// </summary>
-      public void Close()
+      public void Dispose()
       {
          if (_client == null) return;
          _stream.Dispose();
          _client.Dispose();
          _stream = null;
          _client = null;
-      }
-
-      /// <summary>
-      /// Closes the socket.
-      /// </summary>
-      public void Dispose()
-      {
-         Close();
       }
 
       #endregion

@@ -51,7 +51,7 @@ namespace Agilent.SignalStudio.Toolkit.Engine
       /// </summary>
       public void Reload()
       {
-         _vars = string.IsNullOrEmpty(_fileName) ? null : ParseFile(_fileName, Parse);
+         _vars = ParseFile(_fileName, Parse);
          Invalidate();
       }
 
