@@ -54,6 +54,7 @@ namespace Agilent.SignalStudio.Toolkit.Tests
          Project other = new Project();
          other.SystemConfiguration.SetCurrentSystemFromDatabase("Kind" + inputs);
          Assert.Equal(inputs, other.SystemConfiguration.GetCurrentSystemInfo().IQInputs);
+         Assert.Equal(inputs == IqInputs.Internal ? sg : arb, other.SystemConfiguration.GetCurrentSystemInfo().ArbGeneratorAddress);
          Assert.Equal(sg, other.Player.Hardware.SignalGenerator.Address);
       }
 

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using Xunit;
 
@@ -111,6 +113,10 @@ namespace Agilent.SignalStudio.Toolkit.Tests
          Assert.Equal(new byte[] { 1, 2, 3, 0 }, PlayedMarkers("i"));
          src.UseMarkers = false;
          Assert.Equal(0, src.NumberofMarkers);
+
+         // A late-bound caller reaches each member by its own dispatch id.
+         int[] ids = typeof(CCW.IASCIIFormat).GetProperties().Select(p => p.GetCustomAttribute<DispIdAttribute>().Value).ToArray();
+         Assert.Equal(ids.Length, ids.Distinct().Count());
       }
 
       [Fact]

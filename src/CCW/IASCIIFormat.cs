@@ -54,7 +54,7 @@ namespace Agilent.SignalStudio.Toolkit.CCW
         /// Sets or gets whether a second Q data source file is going to be used or not, for backwards
         /// compatibility and option capability reasons, always true.
         /// </summary>
-        [System.Runtime.InteropServices.DispId(1627521029)]
+        [System.Runtime.InteropServices.DispId(1627521027)]
         Boolean UseQFile
         {
             get;
@@ -65,7 +65,7 @@ namespace Agilent.SignalStudio.Toolkit.CCW
         /// <summary>
         /// Sets or gets the name of the Q data source file.
         /// </summary>
-        [System.Runtime.InteropServices.DispId(1627521030)]
+        [System.Runtime.InteropServices.DispId(1627521028)]
         string QFileName
         {
             get;
