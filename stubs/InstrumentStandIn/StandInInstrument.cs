@@ -63,15 +63,14 @@ namespace InstrumentStandIn
       #region Listening
 
       /// <summary>
-      /// Starts listening on 127.0.0.1 on the given port (0 = a free port) and returns the port.
+      /// Starts listening on 127.0.0.1 on the given port (0 = a free port).
       /// </summary>
-      public int Start(int port = 0)
+      public void Start(int port = 0)
       {
          _listener = new TcpListener(IPAddress.Loopback, port);
          _listener.Start();
          Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
          new Thread(AcceptLoop) { IsBackground = true, Name = "StandIn accept" }.Start();
-         return Port;
       }
 
       /// <summary>
