@@ -51,9 +51,8 @@ namespace Agilent.SignalStudio.Toolkit
         /// </summary>
         public ToolKit Player
         {
-            // A new ToolKit is built on each access from the current component. The "as" cast
-            // yields null for any other component type, and that null is then dereferenced.
-            get { return (new ToolKit((_project.GetCurrentComponent() as CayenneComponent).CayenneEngine, _project.GetCurrentHwSystem())); }
+            // A new ToolKit is built on each access from the current component.
+            get { return new ToolKit(_project.GetCurrentComponent().CayenneEngine, _project.GetCurrentHwSystem()); }
         }        
 
         /// <summary>

@@ -114,16 +114,16 @@ namespace Agilent.SignalStudio.Toolkit
       {
          SystemInfo systemInfo = new SystemInfo();
 
-         if (hwSystem is Arb_HwSystem)
+         if (hwSystem is Arb_HwSystem arbSystem)
          {
-            systemInfo.SignalGeneratorAddress = (hwSystem as Arb_HwSystem).SourceVisaResourceName;
+            systemInfo.SignalGeneratorAddress = arbSystem.SourceVisaResourceName;
             // With an external arb the arb address comes from its own resource, and the wideband
             // flag picks between the two external input types.
-            if ((hwSystem as Arb_HwSystem).HasExtArb)
+            if (arbSystem.HasExtArb)
             {
-               systemInfo.ArbGeneratorAddress = (hwSystem as Arb_HwSystem).ArbVisaResourceName;
+               systemInfo.ArbGeneratorAddress = arbSystem.ArbVisaResourceName;
 
-               if ((hwSystem as Arb_HwSystem).WBInput)
+               if (arbSystem.WBInput)
                {
                   systemInfo.IQInputs = IqInputs.ExternalWideband;
                }
@@ -137,7 +137,7 @@ namespace Agilent.SignalStudio.Toolkit
             {
                // With the internal arb the source acts as its own arb, so both addresses come out
                // the same.
-               systemInfo.ArbGeneratorAddress = (hwSystem as Arb_HwSystem).SourceVisaResourceName;
+               systemInfo.ArbGeneratorAddress = arbSystem.SourceVisaResourceName;
                systemInfo.IQInputs = IqInputs.Internal;
             }
          }

@@ -63,32 +63,32 @@ namespace Agilent.SignalStudio.Toolkit
             {
                 // Only the first data source decides the wrapper type, even when several sources
                 // are loaded.
-                Agilent.SignalStudio.Toolkit.Engine.WaveformFileReaderBase engineFileReader = _cayenne.DataSourceArray[0];
+                WaveformFileReaderBase engineFileReader = _cayenne.DataSourceArray[0];
                 // The order of the type checks matters only if one reader type derives from
                 // another; the first match wins.
-                if (engineFileReader is ASCIIFileWaveformReader)
+                if (engineFileReader is ASCIIFileWaveformReader asciiReader)
                 {
-                    return new ASCIIFormat(engineFileReader as ASCIIFileWaveformReader);
+                    return new ASCIIFormat(asciiReader);
                 }
-                else if (engineFileReader is MatFile5WaveformReader)
+                else if (engineFileReader is MatFile5WaveformReader matlabReader)
                 {
-                    return new MatlabBinaryFormat(engineFileReader as MatFile5WaveformReader);
+                    return new MatlabBinaryFormat(matlabReader);
                 }
-                else if (engineFileReader is Agilent.SignalStudio.Toolkit.Engine.Agt14FileWaveformReader)
+                else if (engineFileReader is Agt14FileWaveformReader agt14Reader)
                 {
-                    return new AgtSG14BitFormat(engineFileReader as Agilent.SignalStudio.Toolkit.Engine.Agt14FileWaveformReader);
+                    return new AgtSG14BitFormat(agt14Reader);
                 }
-                else if (engineFileReader is Agilent.SignalStudio.Toolkit.Engine.Agt16FileWaveformReader)
+                else if (engineFileReader is Agt16FileWaveformReader agt16Reader)
                 {
-                    return new AgtSG16BitFormat(engineFileReader as Agilent.SignalStudio.Toolkit.Engine.Agt16FileWaveformReader);
+                    return new AgtSG16BitFormat(agt16Reader);
                 }
-                else if (engineFileReader is Agilent.SignalStudio.Toolkit.Engine.TekArbFloatFileWaveformReader)
+                else if (engineFileReader is TekArbFloatFileWaveformReader awgFloatReader)
                 {
-                    return new AWG520FloatingFormat(engineFileReader as Agilent.SignalStudio.Toolkit.Engine.TekArbFloatFileWaveformReader);
+                    return new AWG520FloatingFormat(awgFloatReader);
                 }
-                else if (engineFileReader is Agilent.SignalStudio.Toolkit.Engine.TekArbPatternFileWaveformReader)
+                else if (engineFileReader is TekArbPatternFileWaveformReader awgPatternReader)
                 {
-                    return new AWG520PatternFormat(engineFileReader as Agilent.SignalStudio.Toolkit.Engine.TekArbPatternFileWaveformReader);
+                    return new AWG520PatternFormat(awgPatternReader);
                 }
                 else
                 {
@@ -188,37 +188,37 @@ namespace Agilent.SignalStudio.Toolkit
                     // Asking for the format already in use returns early, so existing readers and
                     // their loaded data are kept.
                     if (!(_cayenne.DataSourceArray[0] is MatFile5WaveformReader))
-                        dataSources = WaveformFileReaderFactory.Instance.CreateFileReaderArray(Agilent.SignalStudio.Toolkit.Engine.WaveformFileType.Matlab5Binary, numDataSources);
+                        dataSources = WaveformFileReaderFactory.Instance.CreateFileReaderArray(WaveformFileType.Matlab5Binary, numDataSources);
                     else
                         return;
                     break;
                 case WaveformFileFormat.AgilentSG16Bit:
                     if (!(_cayenne.DataSourceArray[0] is Agt16FileWaveformReader))
-                        dataSources = WaveformFileReaderFactory.Instance.CreateFileReaderArray(Agilent.SignalStudio.Toolkit.Engine.WaveformFileType.AgilentSG16Bit, numDataSources);
+                        dataSources = WaveformFileReaderFactory.Instance.CreateFileReaderArray(WaveformFileType.AgilentSG16Bit, numDataSources);
                     else
                         return;
                     break;
                 case WaveformFileFormat.AgilentSG14Bit:
                     if (!(_cayenne.DataSourceArray[0] is Agt14FileWaveformReader))
-                        dataSources = WaveformFileReaderFactory.Instance.CreateFileReaderArray(Agilent.SignalStudio.Toolkit.Engine.WaveformFileType.AgilentSG14Bit, numDataSources);
+                        dataSources = WaveformFileReaderFactory.Instance.CreateFileReaderArray(WaveformFileType.AgilentSG14Bit, numDataSources);
                     else
                         return;
                     break;
                 case WaveformFileFormat.AWG520Pattern:
                     if (!(_cayenne.DataSourceArray[0] is TekArbPatternFileWaveformReader))
-                        dataSources = WaveformFileReaderFactory.Instance.CreateFileReaderArray(Agilent.SignalStudio.Toolkit.Engine.WaveformFileType.AWG520PatternFile, numDataSources);
+                        dataSources = WaveformFileReaderFactory.Instance.CreateFileReaderArray(WaveformFileType.AWG520PatternFile, numDataSources);
                     else
                         return;
                     break;
                 case WaveformFileFormat.AWG520Floating:
                     if (!(_cayenne.DataSourceArray[0] is TekArbFloatFileWaveformReader))
-                        dataSources = WaveformFileReaderFactory.Instance.CreateFileReaderArray(Agilent.SignalStudio.Toolkit.Engine.WaveformFileType.AWG520Floating, numDataSources);
+                        dataSources = WaveformFileReaderFactory.Instance.CreateFileReaderArray(WaveformFileType.AWG520Floating, numDataSources);
                     else
                         return;
                     break;
                 case WaveformFileFormat.ASCII:
                     if (!(_cayenne.DataSourceArray[0] is ASCIIFileWaveformReader))
-                        dataSources = WaveformFileReaderFactory.Instance.CreateFileReaderArray(Agilent.SignalStudio.Toolkit.Engine.WaveformFileType.ASCII, numDataSources);
+                        dataSources = WaveformFileReaderFactory.Instance.CreateFileReaderArray(WaveformFileType.ASCII, numDataSources);
                     else
                         return;
                     break;
