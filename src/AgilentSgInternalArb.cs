@@ -54,8 +54,7 @@ namespace Agilent.SignalStudio.Toolkit
             {
                 // The engine stores routing as an integer: 0 is None and 1 through 4 are M1
                 // through M4.
-                int routing = _arbGen.MarkerRoutingAltAmpl;
-                switch (routing)
+                switch (_arbGen.MarkerRoutingAltAmpl)
                 {
                     case 0:
                         return MarkerRouting.None;
@@ -110,8 +109,7 @@ namespace Agilent.SignalStudio.Toolkit
             get
             {
                 // Same integer mapping as the Alt Amp marker: 0 is None, 1 to 4 are M1 to M4.
-                int routing = _arbGen.MarkerRoutingAlcHold;
-                switch (routing)
+                switch (_arbGen.MarkerRoutingAlcHold)
                 {
                     case 0:
                         return MarkerRouting.None;
@@ -163,8 +161,7 @@ namespace Agilent.SignalStudio.Toolkit
             get
             {
                 // Same integer mapping as the other markers: 0 is None, 1 to 4 are M1 to M4.
-                int routing = _arbGen.MarkerRoutingPulse;
-                switch (routing)
+                switch (_arbGen.MarkerRoutingPulse)
                 {
                     case 0:
                         return MarkerRouting.None;
@@ -218,8 +215,7 @@ namespace Agilent.SignalStudio.Toolkit
         {
             // The engine keeps polarity as a bool: true means Positive and false means Negative.
             // Any range check on markerIndex is left to the engine.
-            bool state = _arbGen.GetMarkerPolarity(markerIndex);
-            if (state)
+            if (_arbGen.GetMarkerPolarity(markerIndex))
                 return MarkerPolarity.Positive;
             else
                 return MarkerPolarity.Negative;

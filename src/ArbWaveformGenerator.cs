@@ -95,8 +95,7 @@ namespace Agilent.SignalStudio.Toolkit
             {
                 // The engine reports the source as a string; only the exact texts "Internal" and
                 // "External" are recognised.
-                string sControllerSampleClock = _arbGen.SampleClockSource;
-                switch (sControllerSampleClock)
+                switch (_arbGen.SampleClockSource)
                 {
                     case "Internal":
                         return SampleClockSource.Internal;

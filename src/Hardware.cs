@@ -78,7 +78,6 @@ namespace Agilent.SignalStudio.Toolkit
             // generator and then for the arb. The first failure throws, so later checks never run
             // once one fails.
             CayenneSelfTest selfTest = new CayenneSelfTest(_cayenne);
-            bool selfTestPasses = false;
             bool sgHardwarePasses = false;
             bool sgModelSupported = false;
             bool sgFwCompatible = false;

@@ -180,7 +180,7 @@ namespace Agilent.SignalStudio.Toolkit
             // The replacement array keeps the current length, so the number of data sources never
             // changes here.
             int numDataSources = _cayenne.DataSourceArray.Length;
-            WaveformFileReaderBase[] dataSources = new WaveformFileReaderBase[numDataSources];
+            WaveformFileReaderBase[] dataSources;
 
             switch (format)
             {
