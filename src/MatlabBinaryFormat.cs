@@ -16,13 +16,13 @@ namespace Agilent.SignalStudio.Toolkit
         /// This is the engine reader that every property forwards to. This wrapper holds no state
         /// of its own, so values always reflect the reader.
         /// </summary>
-        Agilent.SignalStudio.Toolkit.Engine.MatFile5WaveformReader _matlab5Format = null;
+        MatFile5WaveformReader _matlab5Format = null;
 
         /// <summary>
         /// The constructor is internal, so COM clients cannot create this object. It is only handed
         /// out by the toolkit with an existing reader.
         /// </summary>
-        internal MatlabBinaryFormat(Agilent.SignalStudio.Toolkit.Engine.MatFile5WaveformReader matlab5Format)
+        internal MatlabBinaryFormat(MatFile5WaveformReader matlab5Format)
         {
             _matlab5Format = matlab5Format;
         }
