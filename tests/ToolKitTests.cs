@@ -26,18 +26,13 @@ namespace Agilent.SignalStudio.Toolkit.Tests
       /// </summary>
       private ArbWaveformGenerator Arb { get { return _player.Hardware.ArbWaveformGenerator; } }
 
-      private short[] Downloaded(string file)
-      {
-         return TestSupport.Samples(_project, file);
-      }
-
       [Fact]
       public void DownloadScalesMirrorsAndAutoScales()
       {
          Load("four", "16384 -16384\n32767 0\n-32767 8192\n0 100\n");
          _player.Waveform.ScaleFactor = 50;
          _player.Download();
-         Assert.Equal(new short[] { 8192, -8192, 16384, 0, -16384, 4096, 0, 50 }, Downloaded("WFM1:four"));
+         Assert.Equal(new short[] { 8192, -8192, 16384, 0, -16384, 4096, 0, 50 }, TestSupport.Samples(_project, "WFM1:four"));
          Assert.Equal("\"WFM1:four\"", Arb.SCPIQuery(":RAD:ARB:WAV?"));
 
          Load("half", "16384 -8192\n0 8192\n");
@@ -45,7 +40,7 @@ namespace Agilent.SignalStudio.Toolkit.Tests
          _player.Waveform.MirrorSpectrum = true;
          _player.Download();
          Assert.Equal(100 * 32767 / 16384.0, _player.Waveform.ScaleFactor, 6);
-         Assert.Equal(new short[] { 32767, 16384, 0, -16384 }, Downloaded("WFM1:half"));
+         Assert.Equal(new short[] { 32767, 16384, 0, -16384 }, TestSupport.Samples(_project, "WFM1:half"));
       }
 
       [Fact]
@@ -59,7 +54,7 @@ namespace Agilent.SignalStudio.Toolkit.Tests
          _player.Waveform.ArbDestinitionFileName = "named";
          _player.Download();
 
-         Assert.Equal(new short[] { 0, 1000, 500, 2000, 1000, 3000, 500, 2000 }, Downloaded("WFM1:named"));
+         Assert.Equal(new short[] { 0, 1000, 500, 2000, 1000, 3000, 500, 2000 }, TestSupport.Samples(_project, "WFM1:named"));
          Assert.Equal("#14\u0001\u0001\u0002\u0002", Arb.SCPIQuery(":MMEM:DATA? \"MKR1:named\""));
       }
 
@@ -95,7 +90,7 @@ namespace Agilent.SignalStudio.Toolkit.Tests
          Load("played", "1 1\n");
          _player.DownloadAndPlay();
          Assert.Equal("ON", sg.SCPIQuery(":OUTP?"));
-         Assert.Equal(new short[] { 1, 1 }, Downloaded("WFM1:played"));
+         Assert.Equal(new short[] { 1, 1 }, TestSupport.Samples(_project, "WFM1:played"));
       }
 
       [Fact]
@@ -126,7 +121,7 @@ namespace Agilent.SignalStudio.Toolkit.Tests
          sg.Frequency = 4e9;
          Assert.Equal("4000000000", sg.SCPIQuery(":FREQ?"));
          _player.Waveform.ScaleFactor = 200;
-         Assert.Equal(new short[] { 32767, 0 }, Downloaded("WFM1:live"));
+         Assert.Equal(new short[] { 32767, 0 }, TestSupport.Samples(_project, "WFM1:live"));
       }
 
       [Fact]

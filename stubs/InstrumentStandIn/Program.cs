@@ -14,7 +14,7 @@ namespace InstrumentStandIn
       /// <summary>
       /// Listens on 127.0.0.1 (port 5025 by default) until Ctrl+C or until the process is killed.
       /// </summary>
-      public static int Main(string[] args)
+      public static void Main(string[] args)
       {
          int port = args.Length > 0 ? int.Parse(args[0]) : 5025;
          string identity = args.Length > 1 ? args[1] : StandInInstrument.DefaultIdentity;
@@ -26,7 +26,6 @@ namespace InstrumentStandIn
             Console.WriteLine("Stand-in instrument listening on " + instrument.Address);
             stop.WaitOne();
          }
-         return 0;
       }
    }
 }
